@@ -121,6 +121,7 @@ public class ErrorPage : UpdateServicePageControl, IErrorPageView
 
         // do this before initializing the page
         InitializeComponent();
+        ControlHelper.ApplyLocalizedText(this);
 
         Bitmap bm = Resources.Warning;
         // The colour of pixel (1,1) is taken as the background and made transparent across the

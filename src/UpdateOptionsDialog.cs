@@ -305,6 +305,8 @@ public class UpdateOptionsDialog : Form
         // from it.
         m_updateOptions = in_updateOptions;
         InitializeComponent();
+        // The version label's text comes from the resources, with a {0} for the version.
+        ControlHelper.LocalizeForm(this);
         // This runs after InitializeComponent because it works on the controls that call creates.
         ControlHelper.SetManagedFonts(this);
 

@@ -1,7 +1,17 @@
 using System.Windows.Forms;
+using TELRAVIK.UpdateWizard.UpdatePresentation;
 
-public partial class UpdateServicePageControl : System.Windows.Forms.UserControl
+public partial class UpdateServicePageControl : System.Windows.Forms.UserControl, IPageView
 {
+    /// <summary>
+    /// The presenter of the page; each page returns its own.
+    /// </summary>
+    public virtual UpdateServicePagePresenterBase GetPresenter()
+    {
+        return null;
+    }
+
+
     public virtual void Display()
     {
         // BeginInvoke needs a window handle; before one exists, the work runs directly on the

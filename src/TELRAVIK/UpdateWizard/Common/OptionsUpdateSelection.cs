@@ -1,0 +1,11 @@
+namespace TELRAVIK.UpdateWizard.Common
+{
+    /// <summary>
+    /// The kinds of update a check finds.
+    /// </summary>
+    public enum OptionsUpdateSelection
+    {
+        ALL,
+        CRITICAL
+    }
+}
