@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 using StructureMap;
@@ -94,22 +95,20 @@ namespace UpdateService.Tests
         }
 
         /// <summary>
-        /// Answers each message box that opens with the result, and records its text.
+        /// Answers each message box that opens with the result, and records its text, until disposed.
         /// </summary>
-        public static List<string> AnswerMessageBoxes(DialogResult result)
+        public static MessageBoxAnswerer AnswerMessageBoxes(DialogResult result)
         {
-            var texts = new List<string>();
-            var timer = new System.Windows.Forms.Timer { Interval = 50 };
-            timer.Tick += delegate
-            {
-                foreach (Form form in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name.Contains("MessageBox")).ToList())
-                {
-                    texts.Add(string.Join("\n", AllControls(form).Select(c => c.Text)));
-                    form.DialogResult = result;
-                }
-            };
-            timer.Start();
-            return texts;
+            return new MessageBoxAnswerer(result);
+        }
+
+        /// <summary>
+        /// Clicks the link as the user would.
+        /// </summary>
+        public static void Click(LinkLabel link)
+        {
+            typeof(LinkLabel).GetMethod("OnLinkClicked", BindingFlags.NonPublic | BindingFlags.Instance)
+                .Invoke(link, new object[] { new LinkLabelLinkClickedEventArgs(link.Links[0]) });
         }
 
         public static IEnumerable<Control> AllControls(Control parent)
@@ -133,6 +132,44 @@ namespace UpdateService.Tests
             while (!Directory.Exists(Path.Combine(folder, "stubs")))
                 folder = Path.GetDirectoryName(folder);
             return Path.Combine(folder, "stubs");
+        }
+    }
+
+    public sealed class MessageBoxAnswerer : IDisposable
+    {
+        private readonly System.Windows.Forms.Timer m_timer = new System.Windows.Forms.Timer { Interval = 50 };
+
+        public MessageBoxAnswerer(DialogResult result)
+        {
+            Texts = new List<string>();
+            m_timer.Tick += delegate
+            {
+                foreach (Form form in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name.Contains("MessageBox")).ToList())
+                {
+                    Texts.Add(form.Text + "\n" + string.Join("\n", form.GetType()
+                        .GetFields(BindingFlags.NonPublic | BindingFlags.Instance)
+                        .Where(f => f.FieldType == typeof(string)).Select(f => f.GetValue(form))));
+                    form.DialogResult = result;
+                }
+            };
+            m_timer.Start();
+        }
+
+        public List<string> Texts { get; private set; }
+
+        public void Dispose()
+        {
+            m_timer.Dispose();
+        }
+    }
+
+    public class RecordingUrlLauncher : IUrlLauncher
+    {
+        public readonly List<string> Urls = new List<string>();
+
+        public void LaunchUrl(string url)
+        {
+            Urls.Add(url);
         }
     }
 }
