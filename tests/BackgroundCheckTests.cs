@@ -10,17 +10,6 @@ namespace UpdateService.Tests
 {
     public class BackgroundCheckTests
     {
-        private static RecordingStarterView Start(bool isPrimaryInstance, params string[] args)
-        {
-            var view = new RecordingStarterView();
-            var commandLine = ObjectFactory.GetInstance<ICommandLine>();
-            commandLine.Parse(args);
-            IUpdateServiceStarterPresenter presenter = ObjectFactory.GetInstance<IUpdateServiceStarterPresenter>();
-            presenter.View = view;
-            presenter.StartUpdateService(commandLine, isPrimaryInstance);
-            return view;
-        }
-
         [Fact]
         public void TheBackgroundCheckAsksOnceThenToastsTheNewUpdates()
         {
@@ -53,13 +42,13 @@ namespace UpdateService.Tests
             using (var environment = new TestEnvironment())
             {
                 environment.Configure();
-                Start(true, "/backgroundCheck");
-                Assert.Empty(Start(true, "/backgroundCheck").Calls);
+                TestEnvironment.Start(true, "/backgroundCheck");
+                Assert.Empty(TestEnvironment.Start(true, "/backgroundCheck").Calls);
 
                 string catalog = Path.Combine(environment.ServerPath, "catalog.xml");
                 File.WriteAllText(catalog, File.ReadAllText(catalog).Replace("</catalog>",
                     "<update name=\"TELRAVIK DAQ Firmware\" version=\"2.0\" package=\"packages/x.zip\" size=\"10\" /></catalog>"));
-                Assert.Equal(new[] { "DisplayToastForNewAndOldUpdates 1 5" }, Start(true, "/backgroundCheck").Calls);
+                Assert.Equal(new[] { "DisplayToastForNewAndOldUpdates 1 5" }, TestEnvironment.Start(true, "/backgroundCheck").Calls);
             }
         }
 
@@ -71,7 +60,7 @@ namespace UpdateService.Tests
                 environment.Configure();
                 UpdateConstants.UpdateServerUrl = new Uri(Path.Combine(environment.ServerPath, "newer-service") + "/").AbsoluteUri;
 
-                Assert.Equal(new[] { "DisplayToastForUpdateServiceUpdate" }, Start(true, "/backgroundCheck").Calls);
+                Assert.Equal(new[] { "DisplayToastForUpdateServiceUpdate" }, TestEnvironment.Start(true, "/backgroundCheck").Calls);
             }
         }
 
@@ -82,7 +71,7 @@ namespace UpdateService.Tests
             {
                 UpdateConstants.LocalAdminDisable = true;
 
-                Assert.Empty(Start(true, "/backgroundCheck").Calls);
+                Assert.Empty(TestEnvironment.Start(true, "/backgroundCheck").Calls);
                 Assert.False(File.Exists(Path.Combine(UpdateConstants.UserDataPath, "catalog.xml")));
             }
         }
@@ -93,11 +82,11 @@ namespace UpdateService.Tests
             using (var environment = new TestEnvironment())
             {
                 Assert.Equal(new[] { "DisplayNewInstallMessage", "RunMainWindow ICheckingForUpdatesPageView False" },
-                    Start(true).Calls);
+                    TestEnvironment.Start(true).Calls);
                 Assert.Null(environment.ScheduledTask);
-                Assert.Equal(new[] { "RunMainWindow IListOfUpdatesPageView True" }, Start(true, "/page", "display").Calls);
+                Assert.Equal(new[] { "RunMainWindow IListOfUpdatesPageView True" }, TestEnvironment.Start(true, "/page", "display").Calls);
 
-                Assert.Equal(new[] { "DisplayNewConfigureSuccessMessage" }, Start(true, "/newInstallConfigure", "1").Calls);
+                Assert.Equal(new[] { "DisplayNewConfigureSuccessMessage" }, TestEnvironment.Start(true, "/newInstallConfigure", "1").Calls);
                 Assert.True(new UpdateConfig().ScheduledChecking);
                 Assert.Contains("/backgroundCheck /sc DAILY /st 12:00", environment.ScheduledTask);
             }
@@ -110,8 +99,8 @@ namespace UpdateService.Tests
             {
                 environment.Configure();
 
-                Assert.Equal(new[] { "DisplayAnotherInstanceRunningMessage" }, Start(false).Calls);
-                Assert.Empty(Start(false, "/backgroundCheck").Calls);
+                Assert.Equal(new[] { "DisplayAnotherInstanceRunningMessage" }, TestEnvironment.Start(false).Calls);
+                Assert.Empty(TestEnvironment.Start(false, "/backgroundCheck").Calls);
             }
         }
 
@@ -123,7 +112,7 @@ namespace UpdateService.Tests
                 environment.Configure();
                 File.WriteAllText(Path.Combine(environment.ServerPath, "catalog.xml"), "<catalog>");
 
-                Assert.Equal(new[] { "DisplayUnknownErrorMessage" }, Start(true, "/backgroundCheck").Calls);
+                Assert.Equal(new[] { "DisplayUnknownErrorMessage" }, TestEnvironment.Start(true, "/backgroundCheck").Calls);
                 Assert.Contains("UpdateServiceStarterPresenter:StartUpdateService", File.ReadAllText(ErrorReport.LogPath));
                 Assert.Contains("XmlException", File.ReadAllText(ErrorReport.LogPath));
             }

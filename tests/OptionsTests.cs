@@ -18,17 +18,6 @@ namespace UpdateService.Tests
             return dialog;
         }
 
-        private static RecordingStarterView Start(params string[] args)
-        {
-            var view = new RecordingStarterView();
-            var commandLine = new CommandLine();
-            commandLine.Parse(args);
-            IUpdateServiceStarterPresenter presenter = ObjectFactory.GetInstance<IUpdateServiceStarterPresenter>();
-            presenter.View = view;
-            presenter.StartUpdateService(commandLine, true);
-            return view;
-        }
-
         [Fact]
         public void OkSavesTheOptionsAndSchedulesTheBackgroundCheck()
         {
@@ -78,14 +67,14 @@ namespace UpdateService.Tests
         {
             using (new TestEnvironment())
             {
-                Start("-changeGlobalState");
+                TestEnvironment.Start(true, "-changeGlobalState");
                 Assert.True(UpdateConstants.LocalAdminDisable);
-                Start("-changeGlobalState");
+                TestEnvironment.Start(true, "-changeGlobalState");
                 Assert.False(UpdateConstants.LocalAdminDisable);
 
-                Start("-changeCacheState");
+                TestEnvironment.Start(true, "-changeCacheState");
                 Assert.False(UpdateConstants.InstallerCacheEnabled);
-                Start("-changeCacheState");
+                TestEnvironment.Start(true, "-changeCacheState");
                 Assert.True(UpdateConstants.InstallerCacheEnabled);
             }
         }
@@ -103,7 +92,7 @@ namespace UpdateService.Tests
                 Chattr("+i", held);
                 try
                 {
-                    RecordingStarterView view = Start("-changeCacheState");
+                    RecordingStarterView view = TestEnvironment.Start(true, "-changeCacheState");
 
                     Assert.Equal(new[] { "ShowCacheRemovingDialog", "SetCacheRemovingDialogProgress 1 2",
                         "SetCacheRemovingDialogProgress 2 2", "HideCacheRemovingDialog",
@@ -126,13 +115,13 @@ namespace UpdateService.Tests
                 string machine = UpdateConstants.MachineDataPath;
                 File.WriteAllText(Path.Combine(environment.Root, "file"), "");
                 UpdateConstants.MachineDataPath = Path.Combine(environment.Root, "file", "machine");
-                Assert.Equal(new[] { "DisplayUnableToChangeCacheStateMessage" }, Start("-changeCacheState").Calls);
-                Assert.Equal(new[] { "DisplayUnableToChangeDisabledStateMessage" }, Start("-changeGlobalState").Calls);
+                Assert.Equal(new[] { "DisplayUnableToChangeCacheStateMessage" }, TestEnvironment.Start(true, "-changeCacheState").Calls);
+                Assert.Equal(new[] { "DisplayUnableToChangeDisabledStateMessage" }, TestEnvironment.Start(true, "-changeGlobalState").Calls);
 
                 UpdateConstants.MachineDataPath = machine;
                 Directory.CreateDirectory(machine);
                 File.WriteAllText(Path.Combine(machine, "machine.ini"), "SiteAdminDisable=UPDATESERVICE_ADMIN_GLOBAL_LOCK\n");
-                Assert.Equal(new[] { "DisplayUnableToChangeDisabledStateMessage" }, Start("-changeGlobalState").Calls);
+                Assert.Equal(new[] { "DisplayUnableToChangeDisabledStateMessage" }, TestEnvironment.Start(true, "-changeGlobalState").Calls);
                 Assert.False(UpdateConstants.LocalAdminDisable);
             }
         }

@@ -81,6 +81,20 @@ namespace UpdateService.Tests
         }
 
         /// <summary>
+        /// Runs the starter presenter on the command line, with a view that records its calls.
+        /// </summary>
+        public static RecordingStarterView Start(bool isPrimaryInstance, params string[] args)
+        {
+            var view = new RecordingStarterView();
+            var commandLine = ObjectFactory.GetInstance<ICommandLine>();
+            commandLine.Parse(args);
+            IUpdateServiceStarterPresenter presenter = ObjectFactory.GetInstance<IUpdateServiceStarterPresenter>();
+            presenter.View = view;
+            presenter.StartUpdateService(commandLine, isPrimaryInstance);
+            return view;
+        }
+
+        /// <summary>
         /// Handles the UI thread's messages until the condition holds.
         /// </summary>
         public static void PumpUntil(Func<bool> condition)

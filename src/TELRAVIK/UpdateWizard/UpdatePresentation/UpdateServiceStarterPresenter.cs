@@ -81,10 +81,8 @@ namespace TELRAVIK.UpdateWizard.UpdatePresentation
             {
                 UpdateConstants.LocalAdminDisable = !UpdateConstants.LocalAdminDisable;
             }
-            catch (Exception exception)
+            catch (Exception exception) when (exception is IOException || exception is UnauthorizedAccessException)
             {
-                if (!(exception is IOException || exception is UnauthorizedAccessException))
-                    throw;
                 View.DisplayUnableToChangeDisabledStateMessage();
             }
         }
@@ -99,10 +97,8 @@ namespace TELRAVIK.UpdateWizard.UpdatePresentation
             {
                 UpdateConstants.InstallerCacheEnabled = cacheEnabled;
             }
-            catch (Exception exception)
+            catch (Exception exception) when (exception is IOException || exception is UnauthorizedAccessException)
             {
-                if (!(exception is IOException || exception is UnauthorizedAccessException))
-                    throw;
                 View.DisplayUnableToChangeCacheStateMessage();
                 return;
             }
