@@ -18,6 +18,8 @@ public partial class RemovingCacheDialog : Form
     {
         checkingProgress.Maximum = total;
         checkingProgress.Value = index;
+        // The cache is removed without a message loop running, so the dialog paints here.
+        Application.DoEvents();
     }
 
 }
