@@ -8,6 +8,8 @@ namespace TELRAVIK.UpdateWizard.Common
     /// </summary>
     public static class UIUtils
     {
+        private static readonly Bitmap s_shield = new Icon(SystemIcons.Shield, 16, 16).ToBitmap();
+
         /// <summary>
         /// Shows or hides the shield that marks a button whose action needs administrator rights.
         /// </summary>
@@ -15,7 +17,7 @@ namespace TELRAVIK.UpdateWizard.Common
         {
             button.FlatStyle = showShield ? FlatStyle.Standard : FlatStyle.System;
             button.TextImageRelation = TextImageRelation.ImageBeforeText;
-            button.Image = showShield ? new Icon(SystemIcons.Shield, 16, 16).ToBitmap() : null;
+            button.Image = showShield ? s_shield : null;
         }
     }
 }
