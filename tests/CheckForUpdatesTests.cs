@@ -109,6 +109,31 @@ namespace UpdateService.Tests
         }
 
         [Fact]
+        public void TheUrlLauncherHandsTheUrlToXdgOpen()
+        {
+            using (var environment = new TestEnvironment())
+            {
+                string bin = Path.Combine(environment.Root, "bin"), received = Path.Combine(environment.Root, "url.txt");
+                Directory.CreateDirectory(bin);
+                File.WriteAllText(Path.Combine(bin, "xdg-open"), "#!/bin/sh\necho \"$1\" > \"" + received + ".part\" && mv \"" + received + ".part\" \"" + received + "\"\n");
+                System.Diagnostics.Process.Start("chmod", "+x \"" + Path.Combine(bin, "xdg-open") + "\"").WaitForExit();
+                string path = System.Environment.GetEnvironmentVariable("PATH");
+                System.Environment.SetEnvironmentVariable("PATH", bin + ":" + path);
+                try
+                {
+                    ObjectFactory.GetInstance<IUrlLauncher>().LaunchUrl("https://vendor.example/privacy?a=1&b=2");
+                    TestEnvironment.PumpUntil(() => File.Exists(received));
+                }
+                finally
+                {
+                    System.Environment.SetEnvironmentVariable("PATH", path);
+                }
+
+                Assert.Equal("https://vendor.example/privacy?a=1&b=2\n", File.ReadAllText(received));
+            }
+        }
+
+        [Fact]
         public void TheCriticalSelectionAndInstalledUpdatesAreLeftOut()
         {
             using (new TestEnvironment())
