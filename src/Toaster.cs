@@ -30,16 +30,10 @@ public class Toaster : Form, IToaster
     {
         closeTimer.Interval = minutesShown * 60000;
         closeTimer.Start();
-        ShowToast(title, message, buttonText, exe, args, laterText, null, null);
+        DisplayMessage(title, message, buttonText, exe, args, laterText, null, null);
     }
 
     public void DisplayMessage(string title, string message, string firstButtonText, string firstExe, string firstArgs,
-        string secondButtonText, string secondExe, string secondArgs)
-    {
-        ShowToast(title, message, firstButtonText, firstExe, firstArgs, secondButtonText, secondExe, secondArgs);
-    }
-
-    private void ShowToast(string title, string message, string firstButtonText, string firstExe, string firstArgs,
         string secondButtonText, string secondExe, string secondArgs)
     {
         titleLabel.Text = title;
