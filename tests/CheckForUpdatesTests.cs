@@ -116,7 +116,7 @@ namespace UpdateService.Tests
                 string bin = Path.Combine(environment.Root, "bin"), received = Path.Combine(environment.Root, "url.txt");
                 Directory.CreateDirectory(bin);
                 File.WriteAllText(Path.Combine(bin, "xdg-open"), "#!/bin/sh\necho \"$1\" > \"" + received + ".part\" && mv \"" + received + ".part\" \"" + received + "\"\n");
-                System.Diagnostics.Process.Start("chmod", "+x \"" + Path.Combine(bin, "xdg-open") + "\"").WaitForExit();
+                TestEnvironment.Run("chmod", "+x \"" + Path.Combine(bin, "xdg-open") + "\"");
                 string path = System.Environment.GetEnvironmentVariable("PATH");
                 System.Environment.SetEnvironmentVariable("PATH", bin + ":" + path);
                 try

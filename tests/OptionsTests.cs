@@ -128,8 +128,7 @@ namespace UpdateService.Tests
 
         private static void Chattr(string flag, string path)
         {
-            using (var process = System.Diagnostics.Process.Start("chattr", flag + " \"" + path + "\""))
-                process.WaitForExit();
+            TestEnvironment.Run("chattr", flag + " \"" + path + "\"");
         }
     }
 }

@@ -95,6 +95,15 @@ namespace UpdateService.Tests
         }
 
         /// <summary>
+        /// Runs a command of the system and waits for it to end.
+        /// </summary>
+        public static void Run(string command, string args)
+        {
+            using (var process = System.Diagnostics.Process.Start(command, args))
+                process.WaitForExit();
+        }
+
+        /// <summary>
         /// Handles the UI thread's messages until the condition holds.
         /// </summary>
         public static void PumpUntil(Func<bool> condition)
