@@ -69,13 +69,12 @@ public class CustomProgressBar : UserControl
     }
 
     /// <summary>
-    /// Value is set before Maximum, so current must not exceed the maximum already in place or the
-    /// ProgressBar throws.
+    /// Maximum is set before Value, so current may exceed the maximum that was in place before.
     /// </summary>
     public void SetProgress(int current, int maximum)
     {
-        progressBar.Value = current;
         progressBar.Maximum = maximum;
+        progressBar.Value = current;
     }
 
     private void timer_Tick(object sender, EventArgs e)

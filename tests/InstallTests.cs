@@ -39,6 +39,20 @@ namespace UpdateService.Tests
         }
 
         [Fact]
+        public void TheDownloadingPageShowsByteCountsAboveTheBarsFirstMaximum()
+        {
+            using (new TestEnvironment())
+            using (var page = (DownloadingPage)ObjectFactory.GetInstance<IDownloadingPageView>())
+            {
+                page.SetTotalProgress(163120, 16384);
+                page.SetCurrentProgress(71858, 71858);
+
+                Assert.Equal(new[] { "16384/163120", "71858/71858" },
+                    TestEnvironment.AllControls(page).OfType<ProgressBar>().Select(b => b.Value + "/" + b.Maximum).ToArray());
+            }
+        }
+
+        [Fact]
         public void DecliningTheWarningsStaysOnTheList()
         {
             using (new TestEnvironment())
