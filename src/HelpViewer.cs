@@ -16,6 +16,7 @@ public class HelpViewer : IHelpViewer
 {
     private const string HelpFolder = "Documentation";
     private readonly string m_helpFilePath;
+    private static Form s_dummyForm;
 
     /// <summary>
     /// Initializes a new instance of the <see cref="HelpViewer"/> class.
@@ -40,8 +41,8 @@ public class HelpViewer : IHelpViewer
         // is still found.
         if (File.Exists(m_helpFilePath))
         {
-            // The help window gets a new form as its owner rather than parent. parent is used only
-            // for the not-found message.
+            // The help window gets the dummy form as its owner rather than parent. parent is used
+            // only for the not-found message.
             Help.ShowHelp(CreateDummyForm(), m_helpFilePath, keyword);
         }
         else
@@ -91,12 +92,15 @@ public class HelpViewer : IHelpViewer
     }
 
     /// <summary>
-    /// Creates the dummy form.
+    /// Creates the dummy form once; later help calls get the same form, so no window handle is
+    /// left behind per call.
     /// </summary>
     /// <returns>Returns a form for HTML help to work.</returns>
     private static Form CreateDummyForm()
     {
-        Form dummyForm = new Form();
+        if (s_dummyForm != null)
+            return s_dummyForm;
+        Form dummyForm = s_dummyForm = new Form();
         // Forces the form's window handle to be created, so the help call has a real window to own
         // it even though the form is never shown.
         dummyForm.CreateControl();
