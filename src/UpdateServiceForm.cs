@@ -180,7 +180,8 @@ public class UpdateServiceForm : Form, IUpdateServiceView
     {
         try
         {
-            new UpdateOptionsDialog(ObjectFactory.GetInstance<IUpdateOptions>()).ShowDialog();
+            using (var dialog = new UpdateOptionsDialog(ObjectFactory.GetInstance<IUpdateOptions>()))
+                dialog.ShowDialog();
         }
         catch
         {
