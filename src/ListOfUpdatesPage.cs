@@ -179,9 +179,8 @@ public partial class ListOfUpdatesPage : UpdateServicePageControl, IListOfUpdate
         {
             try
             {
-                // Extension matching is case-sensitive, so "report.PDF" falls to the default
-                // branch and is written as plain text.
-                switch (new FileInfo(saveFileDialog.FileName).Extension)
+                // Extension matching ignores case, so "report.PDF" is written as PDF too.
+                switch (new FileInfo(saveFileDialog.FileName).Extension.ToLowerInvariant())
                 {
                     case ".pdf":
                         UpdateReportWriter.WriteReport(saveFileDialog.FileName, updates, new PdfWriter());
