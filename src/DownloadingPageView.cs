@@ -102,11 +102,11 @@ public partial class DownloadingPage : UpdateServicePageControl, IDownloadingPag
     /// <param name="timeRemaining"> The time remaining.</param>
     public void SetOverallLabelDownloading(int numberOfFilesDownloaded, int totalNumberOfFiles, TimeSpan timeRemaining)
     {
-        // Only Hours, Minutes and Seconds are used, without padding, and whole days are dropped.
-        // For example, 1 day 2 h 5 min 7 s shows as "2:5:7".
+        // Whole hours, Minutes and Seconds are used, without padding, so days count as hours.
+        // For example, 1 day 2 h 5 min 7 s shows as "26:5:7".
         string time = string.Format(
                 "{0}:{1}:{2}",
-                timeRemaining.Hours,
+                (int)timeRemaining.TotalHours,
                 timeRemaining.Minutes,
                 timeRemaining.Seconds);
         
