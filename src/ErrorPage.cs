@@ -176,7 +176,7 @@ public class ErrorPage : UpdateServicePageControl, IErrorPageView
 
     private void errorDescriptionLinkLabel_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
     {
-        IHelpViewer launcher = StructureMap.ObjectFactory.GetInstance<IHelpViewer>();
-        launcher.ShowHelpTopic(this, "Technical_Support_Resources.html");
+        IHelpViewer helpViewer = StructureMap.ObjectFactory.GetInstance<IHelpViewer>();
+        helpViewer.ShowHelpTopic(this, "Technical_Support_Resources.html");
     }
 }

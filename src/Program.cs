@@ -70,7 +70,7 @@ public class UpdateUiLauncher
     }
 
     // Logs the provided error message and exception
-    static private void LogError(string functionName, Exception LVException)
+    static private void LogError(string functionName, Exception exception)
     {
         // Every failure while logging is swallowed, so a crash handler can never throw from here
         // and skip the message and exit.
@@ -79,7 +79,7 @@ public class UpdateUiLauncher
             IReport report = ObjectFactory.GetInstance<IReport>();
             if (report.IsErrorReportingEnabled)
             {
-                report.LogError(functionName, string.Empty, LVException);
+                report.LogError(functionName, string.Empty, exception);
             }
         }
         catch

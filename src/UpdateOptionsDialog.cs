@@ -438,8 +438,8 @@ public class UpdateOptionsDialog : Form
 
     private void helpButton_Click(object sender, EventArgs e)
     {
-        IHelpViewer launcher = StructureMap.ObjectFactory.GetInstance<IHelpViewer>();
-        launcher.ShowHelpTopic(this, "US_UpdateOptionsDialog.html");
+        IHelpViewer helpViewer = StructureMap.ObjectFactory.GetInstance<IHelpViewer>();
+        helpViewer.ShowHelpTopic(this, "US_UpdateOptionsDialog.html");
     }
 
     private void cancelButton_Click(object sender, EventArgs e)

@@ -11,10 +11,10 @@ public class UpdateReportWriter
     /// <summary>
     /// Write report file.
     /// </summary>
-    /// <param name="readmeFilePath">The report file path.</param>
+    /// <param name="reportFilePath">The report file path.</param>
     /// <param name="downloadedOrToBeDownloaded">The updates.</param>
     /// <param name="fileWriter">The file writer.</param>
-    public static void WriteReport(string readmeFilePath, IEnumerable<UpdateBase> downloadedOrToBeDownloaded, IFileWriter fileWriter)
+    public static void WriteReport(string reportFilePath, IEnumerable<UpdateBase> downloadedOrToBeDownloaded, IFileWriter fileWriter)
     {
         fileWriter.DrawImageResource(Resources.UpdateServiceLogo);
         fileWriter.DrawDivisionLine(true);
@@ -57,6 +57,6 @@ public class UpdateReportWriter
         fileWriter.DrawDivisionLine(true);
         // Nothing is written to disk until this call. An empty sequence still produces a file with
         // the logo and two division lines.
-        fileWriter.WriteToFile(readmeFilePath);
+        fileWriter.WriteToFile(reportFilePath);
     }
 }

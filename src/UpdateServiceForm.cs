@@ -165,11 +165,11 @@ public class UpdateServiceForm : Form, IUpdateServiceView
     /// </summary>
     public void DisplayHelp(string url)
     {
-        IHelpViewer href = ObjectFactory.GetInstance<IHelpViewer>();
+        IHelpViewer helpViewer = ObjectFactory.GetInstance<IHelpViewer>();
         if (url != null)
-            href.ShowHelpTopic(this, url);
+            helpViewer.ShowHelpTopic(this, url);
         else
-            href.ShowContents(this);
+            helpViewer.ShowContents(this);
     }
 
     /// <summary>

@@ -151,10 +151,10 @@ public class UpdateServiceStarterView : IUpdateServiceStarterView
     /// Start the update service
     /// </summary>
     /// <param name="commandLine">The command line object.</param>
-    /// <param name="cacheCheckdisabled">if set to <c>true</c> [cache checked disabled].</param>
-    public void StartUpdateService(ICommandLine commandLine, bool cacheCheckdisabled)
+    /// <param name="isPrimaryInstance">if set to <c>true</c>, no other update service holds the instance name.</param>
+    public void StartUpdateService(ICommandLine commandLine, bool isPrimaryInstance)
     {
-        m_presenter.StartUpdateService(commandLine, cacheCheckdisabled);
+        m_presenter.StartUpdateService(commandLine, isPrimaryInstance);
     }
 
     /// <summary>

@@ -27,7 +27,7 @@ namespace UpdateService.Tests
 
         public void RunMainWindow(Type viewType, bool loadFromCache) { Calls.Add("RunMainWindow " + viewType.Name + " " + loadFromCache); }
 
-        public void StartUpdateService(ICommandLine commandLine, bool cacheCheckdisabled) { }
+        public void StartUpdateService(ICommandLine commandLine, bool isPrimaryInstance) { }
 
         public void ShowCacheRemovingDialog() { Calls.Add("ShowCacheRemovingDialog"); }
 

@@ -24,7 +24,7 @@ namespace TELRAVIK.UpdateWizard.UpdatePresentation
 
         void RunMainWindow(Type viewType, bool loadFromCache);
 
-        void StartUpdateService(ICommandLine commandLine, bool cacheCheckdisabled);
+        void StartUpdateService(ICommandLine commandLine, bool isPrimaryInstance);
 
         void ShowCacheRemovingDialog();
 
