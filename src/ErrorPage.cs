@@ -61,7 +61,7 @@ public class ErrorPage : UpdateServicePageControl, IErrorPageView
         // 
         // warningPictureBox
         // 
-        this.warningPictureBox.Image = ((System.Drawing.Image)(TELRAVIK.UpdateWizard.UpdateView.Properties.Resources.Warning));
+        this.warningPictureBox.Image = TELRAVIK.UpdateWizard.UpdateView.Properties.Resources.Warning;
         this.warningPictureBox.Location = new System.Drawing.Point(16, 13);
         this.warningPictureBox.Name = "warningPictureBox";
         this.warningPictureBox.Size = new System.Drawing.Size(32, 32);

@@ -95,7 +95,7 @@ public class UpdateOptionsDialog : Form
         // 
         this.updateServiceLogoPicture.BackColor = System.Drawing.Color.White;
         this.updateServiceLogoPicture.Dock = System.Windows.Forms.DockStyle.Top;
-        this.updateServiceLogoPicture.Image = ((System.Drawing.Image)(TELRAVIK.UpdateWizard.UpdateView.Properties.Resources.UpdateServiceLogo));
+        this.updateServiceLogoPicture.Image = TELRAVIK.UpdateWizard.UpdateView.Properties.Resources.UpdateServiceLogo;
         this.updateServiceLogoPicture.Location = new System.Drawing.Point(0, 0);
         this.updateServiceLogoPicture.Name = "updateServiceLogoPicture";
         this.updateServiceLogoPicture.Size = new System.Drawing.Size(412, 69);

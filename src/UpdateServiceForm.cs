@@ -148,7 +148,7 @@ public class UpdateServiceForm : Form, IUpdateServiceView
 
 
         if (selectedItemCount == 1 && selectedItemSize == 0)
-            selectedItemStatusLabel.Text = string.Format(Resources.SingleItemSelectedNoSizeStatus);
+            selectedItemStatusLabel.Text = Resources.SingleItemSelectedNoSizeStatus;
         else if (selectedItemCount == 1 && selectedItemSize > 0)
             selectedItemStatusLabel.Text = string.Format(Resources.SingleItemSelectedStatus, SizeFormatter.FormatBytes(selectedItemSize));
         else if (selectedItemCount > 1 && selectedItemSize == 0)
